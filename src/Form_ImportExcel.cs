@@ -179,11 +179,11 @@ namespace ExcelComm
             if (excel != null)
             {
                 excel.Quit();
-                Marshal.ReleaseComObject(excel);
+                if (Marshal.IsComObject(excel)) Marshal.ReleaseComObject(excel);
             }
-            if (sheet != null) Marshal.ReleaseComObject(sheet);
-            if (wb != null) Marshal.ReleaseComObject(wb);
-            if (cell_range != null) Marshal.ReleaseComObject(cell_range);
+            if (sheet != null && Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);
+            if (wb != null && Marshal.IsComObject(wb)) Marshal.ReleaseComObject(wb);
+            if (cell_range != null && Marshal.IsComObject(cell_range)) Marshal.ReleaseComObject(cell_range);
 
             excel = null;
             wb = null;
