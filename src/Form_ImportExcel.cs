@@ -280,8 +280,8 @@ namespace ExcelComm
                                 if (endCell != null) cell_range = sheet.Range[startCell.ToString(), endCell.ToString()];
                                 else
                                 {
-                                    int lastRow_of_sheet = sheet.UsedRange.get_End(XlDirection.xlUp).Row;
-                                    cell_range = sheet.Range[startCell.ToString() + ":" + lastRow_of_sheet, Type.Missing];
+                                    int lastRow_of_sheet = sheet.UsedRange.Row + sheet.UsedRange.Rows.Count - 1;
+                                    cell_range = sheet.Range[startCell.ToString() + ":" + new string(startCell.ToString().TakeWhile(char.IsLetter).ToArray()) + lastRow_of_sheet, Type.Missing];
                                 }
 
                                 // Only the first column of the range is read. Values start at
