@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ExcelComm.Tests
+{
+    /// <summary>
+    /// Drives the dialogs as a caller and a user would. data/book.xlsx and data/book.xls hold the
+    /// sheets "Mapped" (B2:B6 = 1..5, C2:C4 = a, b, c), "Data" (used range B3:D4: 42, a date
+    /// 2024-01-15, "text"; 3.5, empty, TRUE) and "HAL-TRA".
+    /// </summary>
+    public class ImportExcelTests
+    {
+        static readonly string Xlsx = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "book.xlsx");
+        static readonly string Xls = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "book.xls");
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+
+        /// <summary>
+        /// Runs open, which shows a modal dialog, and answers that dialog with answer; returns its caption.
+        /// </summary>
+        static string WhileModal(Action open, Action<Form> answer)
+        {
+            string caption = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                timer.Stop();
+                caption = dialog.Text;
+                answer(dialog);
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            return caption;
+        }
+
+        [Fact]
+        public void WholeSheetImport_CopiesUsedRangeAsStrings()
+        {
+            var form = new Form_ImportExcel();
+            form.Show();
+            WhileModal(Find<Button>(form, "bt_browse").PerformClick, fileDialog =>
+            {
+                fileDialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = Xlsx;
+                fileDialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+            var sheets = Find<ComboBox>(form, "cb_sheetList");
+            Assert.Equal(new[] { "Mapped", "Data", "HAL-TRA" }, sheets.Items.Cast<string>());
+
+            sheets.SelectedItem = "Data";
+            Find<Button>(form, "bt_OK").PerformClick();
+
+            Assert.True(form.IsDisposed);
+            Assert.Equal(2, form.output_datatable.Rows.Count);
+            // The date lands as its serial number, since the formats were cleared.
+            Assert.Equal(new object[] { "42", "45306", "text" }, form.output_datatable.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "3.5", "", "True" }, form.output_datatable.Rows[1].ItemArray);
+        }
+
+        [Fact]
+        public void CancelOrClosing_ClosesTheDialogAndImportsNothing()
+        {
+            // Closing the window reaches the form through its message handler, which hands an
+            // exception to Application.ThreadException instead of throwing it.
+            var errors = new List<Exception>();
+            ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            foreach (Action<Form> close in new Action<Form>[] { f => Find<Button>(f, "bt_Cancel").PerformClick(), f => f.Close() })
+            {
+                string path = Xls;
+                var form = new Form_ImportExcel(new List<string> { "Id" }, ref path);
+                form.Show();
+                Assert.Equal(new[] { "Mapped", "Data", "HAL-TRA" }, Find<ComboBox>(form, "cb_sheetList").Items.Cast<string>());
+
+                close(form);
+
+                Assert.True(form.IsDisposed);
+                Assert.Empty(form.output_datatable.Columns);
+                Assert.Empty(errors);
+            }
+            Application.ThreadException -= record;
+        }
+    }
+}
