@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -88,6 +89,93 @@ namespace ExcelComm.Tests
                 Assert.Empty(errors);
             }
             Application.ThreadException -= record;
+        }
+
+        static Form_ImportExcel MappedImport(List<string> names)
+        {
+            string path = Xlsx;
+            var form = new Form_ImportExcel(names, ref path);
+            form.Show();
+            return form;
+        }
+
+        static void TypeRange(Form form, int row, string startCell, string endCell)
+        {
+            var grid = Find<DataGridView>(form, "dgv_columns");
+            grid.Rows[row].Cells[1].Value = startCell;
+            grid.Rows[row].Cells[2].Value = endCell;
+        }
+
+        [Fact]
+        public void MappedImportFromGrid_FillsVisibleColumnsFromTheirRanges()
+        {
+            var caller = new DataGridView();
+            foreach (string name in new[] { "Id", "Hidden", "Name", "Empty" }) caller.Columns.Add(name, name);
+            caller.Columns["Hidden"].Visible = false;
+            string path = Xlsx;
+            var form = new Form_ImportExcel(caller, ref path);
+            form.Show();
+            var grid = Find<DataGridView>(form, "dgv_columns");
+            Assert.Equal(new object[] { "Id", "Name", "Empty", null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            Assert.Equal(path, Find<TextBox>(form, "tb_filePath").Text);
+
+            TypeRange(form, 0, "B2", "B6");
+            TypeRange(form, 1, "C2", "C4");
+            Find<ComboBox>(form, "cb_sheetList").SelectedItem = "Mapped";
+            Find<Button>(form, "bt_OK").PerformClick();
+
+            Assert.True(form.IsDisposed);
+            var table = form.output_datatable;
+            Assert.Equal(new[] { "Id", "Name", "Empty" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "1", "2", "3", "4", "5" }, table.Rows.Cast<DataRow>().Select(r => r["Id"]));
+            Assert.Equal(new object[] { "a", "b", "c", DBNull.Value, DBNull.Value }, table.Rows.Cast<DataRow>().Select(r => r["Name"]));
+            Assert.All(table.Rows.Cast<DataRow>(), r => Assert.Equal(DBNull.Value, r["Empty"]));
+        }
+
+        [Fact]
+        public void MappedImportFromNames_WithoutEndCellReadsToTheLastUsedRow()
+        {
+            var form = MappedImport(new List<string> { "Id" });
+            TypeRange(form, 0, "B3", null);
+            Find<ComboBox>(form, "cb_sheetList").SelectedItem = "Mapped";
+            Find<Button>(form, "bt_OK").PerformClick();
+
+            Assert.Equal(new object[] { "2", "3", "4", "5" }, form.output_datatable.Rows.Cast<DataRow>().Select(r => r["Id"]));
+        }
+
+        [Fact]
+        public void SheetPresets_FillTheGridOnlyForTheirSheet()
+        {
+            var form = MappedImport(Enumerable.Range(0, 14).Select(i => "Column" + i).ToList());
+            var grid = Find<DataGridView>(form, "dgv_columns");
+            var sheets = Find<ComboBox>(form, "cb_sheetList");
+
+            sheets.SelectedItem = "Mapped";
+            Assert.Null(grid.Rows[12].Cells[1].Value);
+
+            sheets.SelectedItem = "HAL-TRA";
+            Assert.Equal(new object[] { "M3", "M45" }, new[] { grid.Rows[12].Cells[1].Value, grid.Rows[12].Cells[2].Value });
+            Assert.Equal(new object[] { "L3", "L45" }, new[] { grid.Rows[13].Cells[1].Value, grid.Rows[13].Cells[2].Value });
+            form.Close();
+        }
+
+        [Fact]
+        public void InputChecks_ShowAnErrorAndKeepTheDialogOpen()
+        {
+            var form = MappedImport(new List<string> { "Id" });
+            var ok = Find<Button>(form, "bt_OK");
+            // No sheet chosen.
+            Assert.Equal("Excel Import Error", WhileModal(ok.PerformClick, box => box.Close()));
+
+            // A range two columns wide.
+            TypeRange(form, 0, "B2", "C6");
+            Find<ComboBox>(form, "cb_sheetList").SelectedItem = "Mapped";
+            Assert.Equal("Excel Import Error", WhileModal(ok.PerformClick, box => box.Close()));
+
+            Assert.True(form.Visible);
+            Assert.Empty(form.output_datatable.Columns);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Modal);
+            form.Close();
         }
     }
 }
