@@ -118,7 +118,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private static (int Row, int Column) ParseA1(string address)
         {
-            string a1 = address.Replace("$", "").Trim().ToUpperInvariant();
+            string a1 = address.Replace("$", "").ToUpperInvariant();
             string letters = new string(a1.TakeWhile(char.IsLetter).ToArray());
             int column = letters.Aggregate(0, (sum, letter) => sum * 26 + letter - 'A' + 1);
             return (int.Parse(a1.Substring(letters.Length)), column);
