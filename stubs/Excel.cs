@@ -34,7 +34,10 @@ namespace Microsoft.Office.Interop.Excel
                     var values = new Dictionary<(int Row, int Column), object>();
                     for (int row = 1; reader.Read(); row++)
                         for (int column = 1; column <= reader.FieldCount; column++)
-                            if (reader.GetValue(column - 1) != null) values[(row, column)] = reader.GetValue(column - 1);
+                        {
+                            object cell = reader.GetValue(column - 1);
+                            if (cell != null) values[(row, column)] = cell;
+                        }
                     sheets.Add(new Worksheet(reader.Name, values));
                 } while (reader.NextResult());
             }
