@@ -162,9 +162,10 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// 1-based [row, column]: numbers as double, date-formatted cells as DateTime, text as
-        /// string, TRUE/FALSE as bool, empty cells as null.
+        /// string, TRUE/FALSE as bool, empty cells as null. A single cell gives its value itself, as
+        /// Excel does, and no array.
         /// </summary>
-        public object[,] Value
+        public dynamic Value
         {
             get
             {
@@ -172,7 +173,7 @@ namespace Microsoft.Office.Interop.Excel
                 for (int row = top; row <= bottom; row++)
                     for (int column = left; column <= right; column++)
                         if (sheet.Values.TryGetValue((row, column), out object cell)) value[row - top + 1, column - left + 1] = cell;
-                return value;
+                return value.Length == 1 ? value[1, 1] : value;
             }
         }
 
