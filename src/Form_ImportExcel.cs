@@ -152,11 +152,13 @@ namespace ExcelComm
 
 
         /// <summary>
-        /// Opens a new Excel instance and workbook on each call. Combo items follow wb.Worksheets
-        /// order, so SelectedIndex + 1 is the 1-based sheet index used later.
+        /// Releases the Excel instance and workbook that an earlier call opened, then opens a new
+        /// one. Combo items follow wb.Worksheets order, so SelectedIndex + 1 is the 1-based sheet
+        /// index used later.
         /// </summary>
         private void Fill_cb_sheetList(string file)
         {
+            CloseProperly();
             tb_filePath.Text = file;
             excel = new Microsoft.Office.Interop.Excel.Application();
             wb = excel.Workbooks.Open(file);
@@ -193,6 +195,19 @@ namespace ExcelComm
         }
 
 
+        /// <summary>
+        /// Excel gives a single cell's Value as the value itself, and a larger range's as a 1-based
+        /// array. Either way this gives the array.
+        /// </summary>
+        private static object[,] AsArray(object value)
+        {
+            if (value is object[,]) return (object[,])value;
+            object[,] array = (object[,])Array.CreateInstance(typeof(object), new[] { 1, 1 }, new[] { 1, 1 });
+            array[1, 1] = value;
+            return array;
+        }
+
+
         private void bt_Cancel_Click(object sender, EventArgs e)
         {
             CloseProperly();
@@ -220,7 +235,7 @@ namespace ExcelComm
                     cell_range = sheet.UsedRange;
                     // The array is 1-based, and [1,1] is the top-left cell of the used range, not
                     // necessarily A1.
-                    object[,] val = cell_range.Cells.Value;
+                    object[,] val = AsArray(cell_range.Cells.Value);
                     string toAdd;
 
                     // Worked number: a 3x4 used range has 12 cells, so Maximum is 11 and the
@@ -287,7 +302,7 @@ namespace ExcelComm
                                 // Only the first column of the range is read. Values start at
                                 // table row 0 whatever the start row, so M3:M45 gives 43 values in
                                 // rows 0..42.
-                                object[,] val = (object[,])cell_range.Cells.Value;
+                                object[,] val = AsArray(cell_range.Cells.Value);
                                 string toAdd;
                                 for (int i = 1; i < cell_range.Count + 1; i++)
                                 {
@@ -431,13 +446,13 @@ namespace ExcelComm
 
         #region designInits
         /// <summary>
-        /// Presets apply only to sheets named exactly "HAL-TRA" or "VAL-TRA". For other sheets the
-        /// grid keeps whatever values it had.
+        /// Presets apply only to sheets named exactly "HAL-TRA" or "VAL-TRA", and only while the
+        /// grid is shown. For other sheets the grid keeps whatever values it had.
         /// </summary>
         private void cb_sheetList_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when the selection is cleared.
-            if (cb_sheetList.SelectedIndex > -1)
+            if (cb_sheetList.SelectedIndex > -1 && dgv_columns.Visible)
             {
                 /// Hal-TRA
                 startRowHAL = 3;

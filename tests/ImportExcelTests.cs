@@ -44,8 +44,7 @@ namespace ExcelComm.Tests
             return caption;
         }
 
-        [Fact]
-        public void WholeSheetImport_CopiesUsedRangeAsStrings()
+        static DataTable WholeSheetImport(string sheet)
         {
             var form = new Form_ImportExcel();
             form.Show();
@@ -57,14 +56,24 @@ namespace ExcelComm.Tests
             var sheets = Find<ComboBox>(form, "cb_sheetList");
             Assert.Equal(new[] { "Mapped", "Data", "HAL-TRA" }, sheets.Items.Cast<string>());
 
-            sheets.SelectedItem = "Data";
+            sheets.SelectedItem = sheet;
             Find<Button>(form, "bt_OK").PerformClick();
 
             Assert.True(form.IsDisposed);
-            Assert.Equal(2, form.output_datatable.Rows.Count);
+            return form.output_datatable;
+        }
+
+        [Fact]
+        public void WholeSheetImport_CopiesUsedRangeAsStrings()
+        {
+            var table = WholeSheetImport("Data");
+            Assert.Equal(2, table.Rows.Count);
             // The date lands as its serial number, since the formats were cleared.
-            Assert.Equal(new object[] { "42", "45306", "text" }, form.output_datatable.Rows[0].ItemArray);
-            Assert.Equal(new object[] { "3.5", "", "True" }, form.output_datatable.Rows[1].ItemArray);
+            Assert.Equal(new object[] { "42", "45306", "text" }, table.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "3.5", "", "True" }, table.Rows[1].ItemArray);
+
+            // A single used cell, on a sheet whose name has a preset for the hidden grid.
+            Assert.Equal(new object[] { "x" }, WholeSheetImport("HAL-TRA").Rows.Cast<DataRow>().Single().ItemArray);
         }
 
         [Fact]
