@@ -238,7 +238,7 @@ namespace ExcelComm
                     object[,] val = AsArray(cell_range.Cells.Value);
                     string toAdd;
 
-                    // Worked number: a 3x4 used range has 12 cells, so Maximum is 11 and the
+                    // For example, a 3x4 used range has 12 cells, so Maximum is 11 and the
                     // window closes after the 11th cell is read.
                     Form_ProgressBar progress = new Form_ProgressBar(sheet.UsedRange.Count - 1, "Reading from excel...");
 
